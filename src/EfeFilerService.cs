@@ -160,9 +160,9 @@ internal class EfeFilerService : IEfeFilerService
             mdt.Item = ad;
 
             statusMessage.filingId = 12341234;
-            statusMessage.filingState = FilingStateType.Accepted;
+            statusMessage.filingState = FilingStateType.AGENCY_ACK;
             statusMessage.rxTimestamp = DateTime.Now;
-            statusMessage.scope = MessageScopeType.Total;
+            statusMessage.scope = MessageScopeType.TRANSACTION;
             statusMessage.timestamp = DateTime.Now;
             statusMessage.tokenId = 12312;
             statusMessage.message = "envsttab14";
@@ -176,7 +176,7 @@ internal class EfeFilerService : IEfeFilerService
             serviceMessage.tokenId = 12313;
             serviceMessage.clientFilingId = "1001";
             serviceMessage.message = "Customer service message";
-            serviceMessage.scope = MessageScopeType.Schedule;
+            serviceMessage.scope = MessageScopeType.SYSTEM;
 
             EfeMessageType serviceItem = new EfeMessageType();
             serviceItem.Item = serviceMessage;
@@ -209,16 +209,16 @@ internal class EfeFilerService : IEfeFilerService
             statusMessage = new StatusMessageType();
             if (filings[i].Item.GetType().Equals(typeof(TaxReturnType)))
             {
-                statusMessage.submissionType = SubmissionType.Transmission;
+                statusMessage.submissionType = SubmissionType.FILING;
             }
             else if (filings[i].Item.GetType().Equals(typeof(PaymentType)))
             {
                 VerifyPaymentAmount(((PaymentType)filings[i].Item).paymentAmount);
-                statusMessage.submissionType = SubmissionType.Payment;
+                statusMessage.submissionType = SubmissionType.PAYMENT;
             }
             else if (filings[i].Item.GetType().Equals(typeof(EnrollmentType)))
             {
-                statusMessage.submissionType = SubmissionType.Enrollment;
+                statusMessage.submissionType = SubmissionType.ENROLL;
             }
 
             MsgDetailsType mdt = new MsgDetailsType();
@@ -234,9 +234,9 @@ internal class EfeFilerService : IEfeFilerService
 
             mdt.Item = ad;
             statusMessage.filingId = 12341234;
-            statusMessage.filingState = FilingStateType.Accepted;
+            statusMessage.filingState = FilingStateType.AGENCY_ACK;
             statusMessage.rxTimestamp = DateTime.Now;
-            statusMessage.scope = MessageScopeType.Total;
+            statusMessage.scope = MessageScopeType.TRANSACTION;
             statusMessage.timestamp = DateTime.Now;
             statusMessage.tokenId = 12312;
             statusMessage.message = "envsttab14";
@@ -402,7 +402,7 @@ internal class EfeFilerService : IEfeFilerService
 
             statusMessage.filingId = 12341234;
             statusMessage.rxTimestamp = DateTime.Now;
-            statusMessage.scope = MessageScopeType.Total;
+            statusMessage.scope = MessageScopeType.TRANSACTION;
             statusMessage.timestamp = DateTime.Now;
             statusMessage.tokenId = beginToken;
 
@@ -424,7 +424,7 @@ internal class EfeFilerService : IEfeFilerService
         StatusMessageType status = new StatusMessageType();
         status.clientFilingId = splidLegalName[0];
         status.details = new MsgDetailsType[3];
-        status.submissionType = SubmissionType.Payment;
+        status.submissionType = SubmissionType.PAYMENT;
         status.submissionTypeSpecified = true;
 
         ErrorDetailsType errorDetails12 = new ErrorDetailsType();
@@ -455,7 +455,7 @@ internal class EfeFilerService : IEfeFilerService
         status.message = "envsttd50";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
-        status.scope = MessageScopeType.Total;
+        status.scope = MessageScopeType.TRANSACTION;
         status.timestamp = DateTime.Now;
         status.tokenId = beginToken;
         efeMessageType.Item = status;
@@ -472,7 +472,7 @@ internal class EfeFilerService : IEfeFilerService
         StatusMessageType status = new StatusMessageType();
         status.clientFilingId = splidLegalName[0];
         status.details = new MsgDetailsType[3];
-        status.submissionType = SubmissionType.Transmission;
+        status.submissionType = SubmissionType.FILING;
         status.submissionTypeSpecified = true;
 
         ErrorDetailsType errorDetails12 = new ErrorDetailsType();
@@ -503,7 +503,7 @@ internal class EfeFilerService : IEfeFilerService
         status.message = "envsttd57";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
-        status.scope = MessageScopeType.Total;
+        status.scope = MessageScopeType.TRANSACTION;
         status.timestamp = DateTime.Now;
         status.tokenId = beginToken;
         efeMessageType.Item = status;
@@ -524,7 +524,7 @@ internal class EfeFilerService : IEfeFilerService
         status = new StatusMessageType();
         status.clientFilingId = splidLegalName[0];
         status.details = new MsgDetailsType[1];
-        status.submissionType = SubmissionType.Payment;
+        status.submissionType = SubmissionType.PAYMENT;
         status.submissionTypeSpecified = true;
 
         ErrorDetailsType errorDetails = new ErrorDetailsType();
@@ -586,7 +586,7 @@ internal class EfeFilerService : IEfeFilerService
         status.message = "envsttd50";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
-        status.scope = MessageScopeType.Total;
+        status.scope = MessageScopeType.TRANSACTION;
         status.timestamp = DateTime.Now;
         status.tokenId = beginToken;
 
@@ -608,7 +608,7 @@ internal class EfeFilerService : IEfeFilerService
         status = new StatusMessageType();
         status.clientFilingId = splidLegalName[0];
         status.details = new MsgDetailsType[1];
-        status.submissionType = SubmissionType.Transmission;
+        status.submissionType = SubmissionType.FILING;
         status.submissionTypeSpecified = true;
 
         ErrorDetailsType errorDetails = new ErrorDetailsType();
@@ -670,7 +670,7 @@ internal class EfeFilerService : IEfeFilerService
         status.message = "envsttd50";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
-        status.scope = MessageScopeType.Total;
+        status.scope = MessageScopeType.TRANSACTION;
         status.timestamp = DateTime.Now;
         status.tokenId = beginToken;
 
@@ -754,17 +754,17 @@ internal class EfeFilerService : IEfeFilerService
         {
             EfilingState = new Dictionary<string, FilingStateType>(6);
 
-            EfilingState.Add("", FilingStateType.Accepted);
-            EfilingState.Add("D064", FilingStateType.Accepted);
-            EfilingState.Add("D066", FilingStateType.FatalError);
-            EfilingState.Add("D068", FilingStateType.Submitted);
-            EfilingState.Add("D070", FilingStateType.Extracted);
-            EfilingState.Add("D067", FilingStateType.Rejected);
+            EfilingState.Add("", FilingStateType.AGENCY_ACK);
+            EfilingState.Add("D064", FilingStateType.AGENCY_ACK);
+            EfilingState.Add("D066", FilingStateType.EFE_REJECT);
+            EfilingState.Add("D068", FilingStateType.EFE_SUBMIT);
+            EfilingState.Add("D070", FilingStateType.AGENCY_SUBMIT);
+            EfilingState.Add("D067", FilingStateType.AGENCY_REJECT);
         }
 
         if (exceptionId != null && EfilingState.ContainsKey(exceptionId))
             return EfilingState[exceptionId];
         else
-            return FilingStateType.Accepted;
+            return FilingStateType.AGENCY_ACK;
     }
 }

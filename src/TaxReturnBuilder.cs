@@ -53,7 +53,7 @@ class TaxReturnBuilder
 
         PeriodType period = new PeriodType();
         period.year = transaction.Filing.FilingPeriodEnd.Year;
-        period.ItemElementName = ItemChoiceType.MONTH;
+        period.ItemElementName = ItemChoiceType.month;
         period.Item = 1;
 
         evtcls1.period = period;
@@ -111,26 +111,26 @@ class TaxReturnBuilder
         {
             if (fId == WebApi.FREQID_QTR)
             {
-                evtcls5.ItemElementName = ItemChoiceType.MONTH;
+                evtcls5.ItemElementName = ItemChoiceType.month;
                 evtcls5.Item = filing.FilingPeriodEnd.Month;
                 return evtcls5;
             }
             if (fId == WebApi.FREQID_SMA)
             {
-                evtcls5.ItemElementName = ItemChoiceType.MONTH;
+                evtcls5.ItemElementName = ItemChoiceType.month;
                 evtcls5.Item = 1;
                 return evtcls5;
             }
             if (fId == WebApi.FREQID_SEMI_MONTHLY)
             {
-                evtcls5.ItemElementName = ItemChoiceType.QUARTER;
+                evtcls5.ItemElementName = ItemChoiceType.quarter;
                 evtcls5.Item = GetQuarter(filing.FilingPeriodEnd);
                 return evtcls5;
             }
 
             if (fId == WebApi.FREQID_WEEKLY || fId == WebApi.FREQID_ANNUAL)
             {
-                evtcls5.ItemElementName = ItemChoiceType.WEEK;
+                evtcls5.ItemElementName = ItemChoiceType.week;
                 evtcls5.Item = calendar.GetWeekOfYear(filing.FilingPeriodEnd, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
                 return evtcls5;
             }

@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Intuit.Payroll.ServiceGateway.Api
+{
+    #region ServiceException implementation
+    /// <summary>
+    /// A fault of the e-filing service.
+    /// </summary>
+    [ComVisible(false)]
+    public class ServiceException : GatewayException
+    {
+        public ServiceException() { }
+
+        public ServiceException( string message ) : base( message ) {}
+
+        public ServiceException( string message, EFPErrorType errorType ) : base( message , errorType )
+        {
+        }
+
+        public ServiceException(string message, Exception inner) : base( message, inner ) {}
+    }
+    #endregion
+
+    #region SecurityException implementation
+    /// <summary>
+    /// A refused authorization, a security limit or a failed secure channel.
+    /// </summary>
+    [ComVisible(false)]
+    public class SecurityException : GatewayException
+    {
+        public SecurityException() { }
+
+        public SecurityException( string message ) : base( message ) {}
+
+        public SecurityException( string message, EFPErrorType errorType ) : base( message , errorType )
+        {
+        }
+
+        public SecurityException(string message, Exception inner) : base( message, inner ) {}
+    }
+    #endregion
+}
