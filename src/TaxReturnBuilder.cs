@@ -49,7 +49,7 @@ class TaxReturnBuilder
         evtcls1.formset = BuildFormset(transaction.Filing);
 
         evtcls1.requestsEmailNotification = transaction.TransactionHeader.RequestsEmailNotification;
-        evtcls1.clientFilingId = transaction.Filing.TransactionId + "_FLNG";
+        evtcls1.clientFilingId = transaction.Filing.TransactionId + "_W2W";
 
         PeriodType period = new PeriodType();
         period.year = transaction.Filing.FilingPeriodEnd.Year;

@@ -14,6 +14,7 @@ internal class TransactionRouter : IErrorHandler
         if (request.PaymentTransaction != null)
         {
             CredentialsValidator.ValidateForSync(serviceCredentials);
+            AgencyCredentialValidator.ValidateAgencyCredentials(request.PaymentTransaction.TransactionHeader.AgencyCredentials);
             PaymentValidator.ValidatePayment(request.PaymentTransaction.Payment);
         }
         else if (request.FilingTransaction != null)
@@ -29,6 +30,7 @@ internal class TransactionRouter : IErrorHandler
         else if (request.PaymentAndFilingTransaction != null)
         {
             CredentialsValidator.ValidateForSync(serviceCredentials);
+            AgencyCredentialValidator.ValidateAgencyCredentials(request.PaymentAndFilingTransaction.TransactionHeader.AgencyCredentials);
             PaymentValidator.ValidatePayment(request.PaymentAndFilingTransaction.Payment);
             FilingValidator.ValidateFiling(request.PaymentAndFilingTransaction.Filing);
         }

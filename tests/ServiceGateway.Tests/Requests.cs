@@ -77,6 +77,22 @@ namespace ServiceGateway.Tests
             return payment;
         }
 
+        public static IEFPFiling Filing(string transactionId, string frequencyId = CodeNames.FREQUENCY_CODE_QUARTERLY)
+        {
+            IEFPFiling filing = new EFPFiling();
+            filing.TransactionId = transactionId;
+            filing.Form = new byte[] { 0x46, 0x4f, 0x52, 0x4d };
+            filing.FilingPeriodStart = new DateTime(2026, 4, 1);
+            filing.FilingPeriodEnd = new DateTime(2026, 6, 30);
+            filing.AgencyCode = "IRS";
+            filing.EngineVersion = "3.1";
+            filing.FormSetId = "941";
+            filing.FormSetVersion = "2026.1";
+            filing.FormTemplateId = "941";
+            filing.FrequencyId = frequencyId;
+            return filing;
+        }
+
         public static IEFPTransactionRequest PaymentRequest(string transactionId, double amount = 1234.56)
         {
             IEFPTransactionRequest request = Request();

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Text;
 using Intuit.Payroll.ServiceGateway.Api;
 using Xunit;
 
@@ -5,13 +7,18 @@ namespace ServiceGateway.Tests
 {
     public class SubmitTests
     {
+        private static IEFPTransactionResponse SubmitOne(IEFPTransactionRequest request)
+        {
+            IEFPTransactionResponseList responses = Requests.Service.SubmitTransaction(request);
+            Assert.Equal(1, responses.Count);
+            return responses.Item(0);
+        }
+
         [Fact]
         public void PaymentSubmitsThroughTheMock()
         {
-            IEFPTransactionResponseList responses = Requests.Service.SubmitTransaction(Requests.PaymentRequest("PAY-1"));
+            IEFPTransactionResponse response = SubmitOne(Requests.PaymentRequest("PAY-1"));
 
-            Assert.Equal(1, responses.Count);
-            IEFPTransactionResponse response = responses.Item(0);
             Assert.Equal("PAY-1", response.TransactionId);
             Assert.Equal(TransactionType.Payment, response.TransactionType);
             Assert.Equal("AGENCY_ACK", response.StatusCode);
@@ -25,6 +32,131 @@ namespace ServiceGateway.Tests
 
             ValidationException error = Assert.Throws<ValidationException>(() => Requests.Service.SubmitTransaction(request));
             Assert.Equal(EFPErrorType.InvalidEmail, error.ErrorType);
+        }
+
+        [Fact]
+        public void FilingSubmitsAndAnUnknownFrequencyIsRefused()
+        {
+            IEFPTransactionRequest request = Requests.Request();
+            request.FilingTransaction = new EFPFilingTransaction();
+            request.FilingTransaction.TransactionHeader = Requests.Header();
+            request.FilingTransaction.Filing = Requests.Filing("FIL-1");
+
+            IEFPTransactionResponse response = SubmitOne(request);
+            Assert.Equal("FIL-1", response.TransactionId);
+            Assert.Equal(TransactionType.Filing, response.TransactionType);
+
+            request.FilingTransaction.Filing = Requests.Filing("FIL-2", "FORTNIGHTLY");
+            GatewayException error = Assert.Throws<GatewayException>(() => Requests.Service.SubmitTransaction(request));
+            Assert.Contains("FORTNIGHTLY", error.Message);
+        }
+
+        [Fact]
+        public void W2WarehousingComesBackWithItsTransactionId()
+        {
+            IEFPTransactionRequest request = Requests.Request();
+            request.W2WarehousingTransaction = new EFPW2WarehousingTransaction();
+            request.W2WarehousingTransaction.TransactionHeader = Requests.Header();
+            request.W2WarehousingTransaction.Filing = Requests.Filing("W2-1");
+
+            IEFPTransactionResponse response = SubmitOne(request);
+            Assert.Equal("W2-1", response.TransactionId);
+            Assert.Equal(TransactionType.W2Warehouse, response.TransactionType);
+        }
+
+        [Fact]
+        public void PaymentAndFilingPublishesADualPayloadAndMapsBack()
+        {
+            IEFPTransactionRequest request = Requests.Request();
+            request.PaymentAndFilingTransaction = new EFPPaymentAndFilingTransaction();
+            request.PaymentAndFilingTransaction.TransactionHeader = Requests.Header();
+            request.PaymentAndFilingTransaction.Payment = Requests.Payment("PF-1");
+            request.PaymentAndFilingTransaction.Filing = Requests.Filing("PF-1");
+
+            List<string> payloads = new List<string>();
+            PaymentPayloadEvent listener = payloads.Add;
+            EFPEventMediator.GetInstance().PaymentPayload += listener;
+            IEFPTransactionResponse response;
+            try
+            {
+                response = SubmitOne(request);
+            }
+            finally
+            {
+                EFPEventMediator.GetInstance().PaymentPayload -= listener;
+            }
+
+            Assert.Equal("PF-1", response.TransactionId);
+            Assert.Equal(TransactionType.PaymentAndFiling, response.TransactionType);
+
+            string dual = payloads.Find(p => p[0] == '\u0002');
+            Assert.NotNull(dual);
+            Assert.Equal("000000000004", dual.Substring(1, 12));
+            Assert.Equal("FORM", dual.Substring(13, 4));
+            Assert.StartsWith("<?xml", dual.Substring(17));
+            Assert.Contains("<TaxpayerIdentifier>user1</TaxpayerIdentifier>", dual);
+        }
+
+        [Fact]
+        public void NewEnrollmentIsTransformedSignedAndPublished()
+        {
+            IEFPTransactionRequest request = Requests.Request();
+            request.EnrollmentTransaction = new EFPEnrollmentTransaction();
+            request.EnrollmentTransaction.TransactionHeader = Requests.Header();
+            request.EnrollmentTransaction.TransactionHeader.AgencyCredentials.Signature = "Jane Payer";
+            request.EnrollmentTransaction.Enrollment = new EFPEnrollment();
+            request.EnrollmentTransaction.Enrollment.TransactionId = "ENR-1";
+            request.EnrollmentTransaction.Enrollment.AgencyCode = "CA";
+            request.EnrollmentTransaction.Enrollment.EnrollmentGroupId = EnrollmentTypes.NEW;
+            request.EnrollmentTransaction.Enrollment.Payload =
+                "<?xml version=\"1.0\"?><enrollment><Signature>sig</Signature><liabilitySummary><amount>5</amount></liabilitySummary></enrollment>";
+
+            string published = null;
+            EnrollmentPayloadEvent listener = payload => published = payload;
+            EFPEventMediator.GetInstance().EnrollmentPayload += listener;
+            try
+            {
+                IEFPTransactionResponse response = SubmitOne(request);
+                Assert.Equal("ENR-1", response.TransactionId);
+                Assert.Equal(TransactionType.Enrollment, response.TransactionType);
+                Assert.DoesNotContain("<Signature>", published);
+                Assert.Contains("<liabilitySummary><strucLiabilityEntityCd>NEW</strucLiabilityEntityCd><amount>5</amount>", published);
+                Assert.Contains("<userCreateUserId>Jane Payer</userCreateUserId>", published);
+
+                published = null;
+                request.EnrollmentTransaction.Enrollment.EnrollmentGroupId = "RENEW";
+                Assert.Throws<GatewayException>(() => Requests.Service.SubmitTransaction(request));
+                Assert.Null(published);
+
+                request.EnrollmentTransaction.Enrollment.Payload = null;
+                Assert.Throws<ValidationException>(() => Requests.Service.SubmitTransaction(request));
+            }
+            finally
+            {
+                EFPEventMediator.GetInstance().EnrollmentPayload -= listener;
+            }
+        }
+
+        [Fact]
+        public void ProgressEndsCompleteAtOneHundred()
+        {
+            List<EFPProgressEventArgs> steps = new List<EFPProgressEventArgs>();
+            GatewayProgressEvent listener = steps.Add;
+            EFPEventMediator.GetInstance().GatewayProgress += listener;
+            try
+            {
+                Requests.Service.SubmitTransaction(Requests.PaymentRequest("PAY-3"));
+            }
+            finally
+            {
+                EFPEventMediator.GetInstance().GatewayProgress -= listener;
+            }
+
+            Assert.True(steps.Count > 2);
+            EFPProgressEventArgs last = steps[steps.Count - 1];
+            Assert.Equal(100, last.Progress);
+            Assert.True(last.Complete);
+            Assert.False(steps[0].Complete);
         }
     }
 }

@@ -98,14 +98,14 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
             response.Timestamp = status.timestamp;
             response.TokenId = status.tokenId;
 
-            if (status.clientFilingId.EndsWith("_0FE"))
+            if (status.clientFilingId.EndsWith("-pmt"))
             {
                 response.TransactionId = status.clientFilingId.Substring(0, status.clientFilingId.Length - 4);
                 response.TransactionType = TransactionType.PaymentAndFiling;
             }
             else if (status.clientFilingId.EndsWith("_W2W"))
             {
-                response.TransactionId = status.clientFilingId.Substring(0,  status.clientFilingId.Length - 11);
+                response.TransactionId = status.clientFilingId.Substring(0,  status.clientFilingId.Length - 4);
                 response.TransactionType = TransactionType.W2Warehouse;
             }
             else
