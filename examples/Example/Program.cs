@@ -23,7 +23,7 @@ class Program
         request.PaymentTransaction.TransactionHeader.AgencyCredentials.UserID = "user1";
         request.PaymentTransaction.TransactionHeader.AgencyCredentials.PIN = "1234";
         IEFPPayment payment = new EFPPayment();
-        payment.TransactionId = "PAY-" + DateTime.Now.ToString("yyyyMMddHHmmss");
+        payment.TransactionId = "PAY-" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
         payment.AgencyCode = "IRS";
         payment.PaymentTemplateId = "941";
         payment.FrequencyId = CodeNames.FREQUENCY_CODE_QUARTERLY;
