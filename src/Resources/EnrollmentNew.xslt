@@ -1,7 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
 <!-- Copies an enrollment payload without its XML signature. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
-  <xsl:output method="xml" omit-xml-declaration="yes"/>
   <xsl:template match="*[local-name()='Signature']"/>
   <xsl:template match="@*|node()">
     <xsl:copy>
