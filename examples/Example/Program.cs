@@ -1,11 +1,14 @@
 using System;
 using Intuit.Payroll.ServiceGateway.Api;
+using Intuit.Payroll.ServiceGateway.Util;
 
 // Submits one payment through the gateway, synchronizes from token 0 and prints what came back.
 class Program
 {
     static void Main()
     {
+        Console.WriteLine("connected to a network: {0}", WinInetWrapper.IsConnectedToInternet());
+
         EFPEventMediator mediator = EFPEventMediator.GetInstance();
         mediator.OutboundSOAP += envelope => Console.WriteLine("outbound SOAP envelope: {0} characters", envelope.Length);
         mediator.InboundSOAP += envelope => Console.WriteLine("inbound SOAP envelope: {0} characters", envelope.Length);

@@ -78,14 +78,7 @@ namespace EfeServer
                 XmlDocument envelope = new XmlDocument();
                 envelope.Load(context.Request.InputStream);
                 XmlElement body = (XmlElement)envelope.GetElementsByTagName("Body", SoapNamespace)[0];
-                XmlElement call = null;
-                foreach (XmlNode node in body.ChildNodes)
-                {
-                    if (call == null)
-                    {
-                        call = node as XmlElement;
-                    }
-                }
+                XmlElement call = (XmlElement)body.SelectSingleNode("*");
 
                 if (call != null && call.LocalName == "submit")
                 {
