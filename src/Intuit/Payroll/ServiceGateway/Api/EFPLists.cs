@@ -8,8 +8,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         int Count { get; }
         IEFPSubcategory Item(int index);
         int Add(IEFPSubcategory value);
-        void Delete(int index);
-        void Clear();
     }
 
     /// <summary>
@@ -34,16 +32,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         {
             return m_arrayList.Add(value);
         }
-
-        public void Delete(int index)
-        {
-            m_arrayList.RemoveAt(index);
-        }
-
-        public void Clear()
-        {
-            m_arrayList.Clear();
-        }
     }
 
     public interface IEFPTransactionResponseList
@@ -51,8 +39,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         int Count { get; }
         IEFPTransactionResponse Item(int index);
         int Add(IEFPTransactionResponse value);
-        void Delete(int index);
-        void Clear();
     }
 
     /// <summary>
@@ -76,16 +62,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         public int Add(IEFPTransactionResponse value)
         {
             return m_arrayList.Add(value);
-        }
-
-        public void Delete(int index)
-        {
-            m_arrayList.RemoveAt(index);
-        }
-
-        public void Clear()
-        {
-            m_arrayList.Clear();
         }
     }
 }

@@ -10,15 +10,9 @@ namespace Intuit.Payroll.ServiceGateway.Api
     [ComVisible(false)]
     public class ServiceException : GatewayException
     {
-        public ServiceException() { }
-
-        public ServiceException( string message ) : base( message ) {}
-
         public ServiceException( string message, EFPErrorType errorType ) : base( message , errorType )
         {
         }
-
-        public ServiceException(string message, Exception inner) : base( message, inner ) {}
     }
     #endregion
 
@@ -29,15 +23,9 @@ namespace Intuit.Payroll.ServiceGateway.Api
     [ComVisible(false)]
     public class SecurityException : GatewayException
     {
-        public SecurityException() { }
-
-        public SecurityException( string message ) : base( message ) {}
-
         public SecurityException( string message, EFPErrorType errorType ) : base( message , errorType )
         {
         }
-
-        public SecurityException(string message, Exception inner) : base( message, inner ) {}
     }
     #endregion
 }
