@@ -9,7 +9,7 @@ internal partial class ExceptionTranslator
         GatewayException gatewayException = null;
         Instrumentation.WriteLine("(IP) Soap Fault" );
         
-        string errorCode = soapException.Detail.FirstChild.LocalName;
+        string errorCode = soapException.Detail?.FirstChild?.LocalName;
         Instrumentation.WriteLine("(IP) AM Soap Fault" + errorCode);
 
         // map the error code returned by PaaS to GatewayException

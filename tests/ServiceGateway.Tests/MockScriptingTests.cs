@@ -65,6 +65,22 @@ namespace ServiceGateway.Tests
             }
         }
 
+        [Fact]
+        public void AFaultWithAnEmptyDetailIsAServerFault()
+        {
+            EFPEventMediator.GetInstance().RequestedSoapException = () =>
+                new SoapException("The service failed", SoapException.ServerFaultCode, "", new XmlDocument().CreateElement("detail"));
+            try
+            {
+                ServiceException error = Assert.Throws<ServiceException>(() => Requests.Service.SubmitTransaction(Requests.PaymentRequest("PAY-10")));
+                Assert.Equal(EFPErrorType.ServerFault, error.ErrorType);
+            }
+            finally
+            {
+                EFPEventMediator.GetInstance().RequestedSoapException = null;
+            }
+        }
+
         [Theory]
         [InlineData(0.01, typeof(ServiceException), EFPErrorType.ServerFault)]
         [InlineData(0.12, typeof(ServiceException), EFPErrorType.ServerFault)]
