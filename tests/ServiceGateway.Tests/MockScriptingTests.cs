@@ -25,7 +25,7 @@ namespace ServiceGateway.Tests
             StatusMessageType status = new StatusMessageType();
             status.clientFilingId = "PAY-9";
             status.tokenId = 55;
-            status.filingState = FilingStateType.EFE_SUBMIT;
+            status.filingState = FilingStateType.EFE_ACK;
             status.submissionType = SubmissionType.PAYMENT;
             status.details = new MsgDetailsType[] { new MsgDetailsType() };
             status.details[0].Item = new ErrorDetailsType { errorCode = "R1", problemMsg = "bad", solutionMsg = "fix" };
@@ -35,7 +35,7 @@ namespace ServiceGateway.Tests
             {
                 IEFPTransactionResponse response = Requests.Service.SubmitTransaction(Requests.PaymentRequest("PAY-9")).Item(0);
                 Assert.Equal(55, response.TokenId);
-                Assert.Equal("EFE_SUBMIT", response.StatusCode);
+                Assert.Equal("EFE_ACK", response.StatusCode);
                 Assert.Equal("fix", ((IEFPTransactionError)response.Errors.Item(0)).SolutionDescription);
             }
             finally

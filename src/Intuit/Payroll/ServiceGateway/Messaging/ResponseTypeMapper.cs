@@ -169,8 +169,8 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
                 case FilingStateType.AGENCY_SUBMIT: return EFEStatusCodes.AGENCY_SUBMIT;
                 case FilingStateType.AGENCY_ACK: return EFEStatusCodes.AGENCY_ACK;
                 case FilingStateType.AGENCY_REJECT: return EFEStatusCodes.AGENCY_REJECT;
-                case FilingStateType.EFE_REJECT:
-                case FilingStateType.EFE_ACK: return EFEStatusCodes.EFE_REJECT;
+                case FilingStateType.EFE_REJECT: return EFEStatusCodes.EFE_REJECT;
+                case FilingStateType.EFE_ACK: return EFEStatusCodes.EFE_ACK;
             }
             return "UNKNOWN";
         }

@@ -11,5 +11,6 @@ namespace Intuit.Payroll.ServiceGateway.Processing
 		public static readonly string AGENCY_SUBMIT	= "AGENCY_SUBMIT";
 		public static readonly string EFE_SUBMIT	= "EFE_SUBMIT";
 		public static readonly string AGENCY_REJECT	= "AGENCY_REJECT";
+		public static readonly string EFE_ACK	= "EFE_ACK";
 	}
 }
