@@ -17,11 +17,27 @@ namespace ServiceGateway.Tests
         [Fact]
         public void PaymentSubmitsThroughTheMock()
         {
-            IEFPTransactionResponse response = SubmitOne(Requests.PaymentRequest("PAY-1"));
+            IEFPTransactionRequest request = Requests.PaymentRequest("PAY-1");
+            request.PaymentTransaction.TransactionHeader.AgencyCredentials.Name = "Mary Smith-Jones";
+            string payload = null;
+            PaymentPayloadEvent listener = p => payload = p;
+            EFPEventMediator.GetInstance().PaymentPayload += listener;
+            IEFPTransactionResponse response;
+            try
+            {
+                response = SubmitOne(request);
+            }
+            finally
+            {
+                EFPEventMediator.GetInstance().PaymentPayload -= listener;
+            }
 
             Assert.Equal("PAY-1", response.TransactionId);
             Assert.Equal(TransactionType.Payment, response.TransactionType);
             Assert.Equal("AGENCY_ACK", response.StatusCode);
+            Assert.Contains("<TaxPeriodBeginDate>2026-01-01</TaxPeriodBeginDate>", payload);
+            Assert.Contains("<DateSigned>2026-04-02</DateSigned>", payload);
+            Assert.Contains("<Name>Mary Smith-Jones</Name>", payload);
         }
 
         [Fact]

@@ -369,7 +369,7 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         }
 
         /// <summary>
-        /// Strips formatting characters from a string; null and empty strings are returned as they are.
+        /// Returns the string as it is, null and empty strings included.
         /// </summary>
         private static string ParseNull(string val)
         {
@@ -383,10 +383,7 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
                 return null;
             }
 
-            string returnValue = val.Replace(PHONE_FORMAT_HYPHEN, string.Empty);
-            returnValue = returnValue.Replace(PHONE_FORMAT_OPEN_PAREN, string.Empty);
-            returnValue = returnValue.Replace(PHONE_FORMAT_CLOSE_PAREN, string.Empty);
-            return returnValue;
+            return val;
         }
 
         /// <summary>

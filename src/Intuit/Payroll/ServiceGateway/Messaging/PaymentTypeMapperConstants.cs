@@ -5,9 +5,6 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         private const string SERVICENAME = "EFP";
         private const string DEFAULTENGINEVERSION = "1.0";
         private const string FREQUENCY_NOT_YET_SUPPORTED = "The payment frequency is not yet supported: ";
-        private const string PHONE_FORMAT_HYPHEN = "-";
-        private const string PHONE_FORMAT_OPEN_PAREN = "(";
-        private const string PHONE_FORMAT_CLOSE_PAREN = ")";
 
         // keys into the resource table
         private const string DEFAULTFORMSETVERSION = "DEFAULTFORMSETVERSION";
