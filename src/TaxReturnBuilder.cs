@@ -111,8 +111,8 @@ class TaxReturnBuilder
         {
             if (fId == WebApi.FREQID_QTR)
             {
-                evtcls5.ItemElementName = ItemChoiceType.month;
-                evtcls5.Item = filing.FilingPeriodEnd.Month;
+                evtcls5.ItemElementName = ItemChoiceType.quarter;
+                evtcls5.Item = GetQuarter(filing.FilingPeriodEnd);
                 return evtcls5;
             }
             if (fId == WebApi.FREQID_SMA)
@@ -123,8 +123,8 @@ class TaxReturnBuilder
             }
             if (fId == WebApi.FREQID_SEMI_MONTHLY)
             {
-                evtcls5.ItemElementName = ItemChoiceType.quarter;
-                evtcls5.Item = GetQuarter(filing.FilingPeriodEnd);
+                evtcls5.ItemElementName = ItemChoiceType.month;
+                evtcls5.Item = filing.FilingPeriodEnd.Month;
                 return evtcls5;
             }
 

@@ -36,9 +36,9 @@ namespace ServiceGateway.Tests
         }
 
         [Theory]
-        [InlineData(WebApi.FREQID_QTR, ItemChoiceType.month, 6)]
+        [InlineData(WebApi.FREQID_QTR, ItemChoiceType.quarter, 2)]
         [InlineData(WebApi.FREQID_SMA, ItemChoiceType.month, 1)]
-        [InlineData(WebApi.FREQID_SEMI_MONTHLY, ItemChoiceType.quarter, 2)]
+        [InlineData(WebApi.FREQID_SEMI_MONTHLY, ItemChoiceType.month, 6)]
         [InlineData(WebApi.FREQID_WEEKLY, ItemChoiceType.week, 27)]
         public void FilingPeriodFollowsTheFrequency(string frequencyId, ItemChoiceType element, int item)
         {
