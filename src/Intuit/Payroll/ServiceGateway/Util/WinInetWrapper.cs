@@ -27,7 +27,7 @@ namespace Intuit.Payroll.ServiceGateway.Util
         /// <param name="dwReserved"></param>
         /// <returns></returns>
         [DllImport("wininet.dll",CharSet=CharSet.Auto)]
-		public static extern int InternetDial( IntPtr hwndParent, [MarshalAs(UnmanagedType.LPStr)] string strConnection, [MarshalAs(UnmanagedType.U4)] int dwFlags, ref int dwConnection, int dwReserved );
+		public static extern int InternetDial( IntPtr hwndParent, [MarshalAs(UnmanagedType.LPTStr)] string strConnection, [MarshalAs(UnmanagedType.U4)] int dwFlags, ref int dwConnection, int dwReserved );
 
         /// <summary>
         /// InternetHangup
