@@ -84,9 +84,6 @@ internal class EfeFilerServiceProvider
 			catch
 			{
 				Instrumentation.WriteLine("Failed to process 'EfpTimeout' of " + timeoutSetting + " as integer. Using default timeout.");
-				{
-					return;
-				}
 			}
 		}
 		soapHttpClientProtocol.Timeout = defaultTimeout;
