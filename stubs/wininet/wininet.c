@@ -10,7 +10,7 @@
 
 /* the values of WinInetWrapper.InternetConnectionState */
 #define INTERNET_CONNECTION_LAN 0x01
-#define INTERNET_CONNECTION_OFFLINE 0x99
+#define INTERNET_CONNECTION_OFFLINE 0x20
 
 int InternetGetConnectedState(int *state, int reserved)
 {

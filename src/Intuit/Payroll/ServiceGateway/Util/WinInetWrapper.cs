@@ -63,11 +63,11 @@ namespace Intuit.Payroll.ServiceGateway.Util
 			/// <summary>
 			/// Configured
 			/// </summary>
-			INTERNET_CONNECTION_CONFIGURED = 0x64,
+			INTERNET_CONNECTION_CONFIGURED = 0x40,
 			/// <summary>
 			/// Offline
 			/// </summary>
-			INTERNET_CONNECTION_OFFLINE = 0x99
+			INTERNET_CONNECTION_OFFLINE = 0x20
 		}
 
         [DllImport("wininet.dll")]
