@@ -37,8 +37,8 @@ namespace Intuit.Payroll.ServiceGateway.Api
             {
                 try
                 {
-                    return ( this.m_userProblemMessage.Length > 0 ||
-                             this.m_userSolutionMessage.Length > 0 );
+                    return ( !string.IsNullOrEmpty(this.m_userProblemMessage) ||
+                             !string.IsNullOrEmpty(this.m_userSolutionMessage) );
                 }
                 catch (NullReferenceException) 
                 {
