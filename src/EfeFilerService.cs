@@ -10,6 +10,7 @@ using System.Xml;
 using System.Web.Services.Protocols;
 
 using System.Configuration;
+using System.Globalization;
 
 internal class EfeFilerService : IEfeFilerService
 {
@@ -251,7 +252,7 @@ internal class EfeFilerService : IEfeFilerService
     private void VerifyPaymentAmount(decimal amt)
     {
         string exceptionId = null;
-        string amountStr = Convert.ToString(amt);
+        string amountStr = Convert.ToString(amt, CultureInfo.InvariantCulture);
         int amount = 0;
         XmlDocument doc = new XmlDocument();
         XmlNode rootNode = doc.CreateNode(XmlNodeType.Element, "Detail", "");
