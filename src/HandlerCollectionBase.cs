@@ -69,7 +69,7 @@ internal abstract class HandlerCollectionBase : GatewayComponent
 	{
 		context.Clear();
 		int total = handlers.Count * 2;
-		decimal stepSize = decimal.Divide( 1, total );
+		decimal stepSize = total == 0 ? 0 : decimal.Divide( 1, total );
 		decimal percent = decimal.Multiply( stepSize, 100 );
 		int stepPercent = decimal.ToInt32( percent );
 		int currentStep = 0;
