@@ -25,9 +25,9 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         protected static readonly int HeaderSize = 13;
 
         /// <summary>
-        /// Creates a Payment only payload.
+        /// Creates a Payment only payload, and publishes it unless told not to.
         /// </summary>
-        public static byte[] CreatePaymentPayload(EFPPayment paymentToPackage)
+        public static byte[] CreatePaymentPayload(EFPPayment paymentToPackage, bool publish = true)
         {
             // Serialize the payment and return.
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(EFPPayment));           
@@ -41,7 +41,10 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
             MemoryStream payloadPaymentStream = (MemoryStream)xtw.BaseStream;
             byte[] paymentPayload = payloadPaymentStream.ToArray();
 
-            PublishMessage(paymentPayload);
+            if (publish)
+            {
+                PublishMessage(paymentPayload);
+            }
 
             return paymentPayload;
         }
@@ -52,7 +55,7 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         public static byte[] CreatePaymentAndFilingPayload(EFPPayment payment, IEFPFiling filing)
         {
             // Serialize the Payment
-            byte[] paymentPayload = CreatePaymentPayload(payment);
+            byte[] paymentPayload = CreatePaymentPayload(payment, false);
 
             // Serialize the Filing
             byte[] filingPayload = filing.Form;
