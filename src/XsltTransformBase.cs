@@ -30,10 +30,11 @@ internal abstract class XsltTransformBase
     {
         String resourceName = ResourceHelper.GetString(resource);
         XslCompiledTransform transform = new XslCompiledTransform();
-        Stream resourceStream = ResourceHelper.GetResourceStream(resourceName);
-
-        XmlTextReader xsltReader = new XmlTextReader(resourceStream);
-        transform.Load(xsltReader);
+        using (Stream resourceStream = ResourceHelper.GetResourceStream(resourceName))
+        using (XmlTextReader xsltReader = new XmlTextReader(resourceStream))
+        {
+            transform.Load(xsltReader);
+        }
 
         StringReader stringReader = new StringReader(data);
         XmlTextReader dataReader = new XmlTextReader(stringReader);

@@ -87,7 +87,15 @@ namespace Intuit.Payroll.ServiceGateway.Util
                 XmlSerializer deserializer = new XmlSerializer(typeof(HelpItems));
                 XmlTextReader reader = new XmlTextReader(helpDataStream);
                 reader.XmlResolver = null;
-                m_helpData = (HelpItems)deserializer.Deserialize(reader);
+                try
+                {
+                    m_helpData = (HelpItems)deserializer.Deserialize(reader);
+                }
+                finally
+                {
+                    reader.Close();
+                    helpDataStream = null;
+                }
             }
 
             return m_helpData;
