@@ -104,6 +104,7 @@ namespace ServiceGateway.Tests
 
             Assert.Equal("PF-1", response.TransactionId);
             Assert.Equal(TransactionType.PaymentAndFiling, response.TransactionType);
+            Assert.Equal("PF-1", request.PaymentAndFilingTransaction.Payment.TransactionId);
 
             string dual = payloads.Find(p => p[0] == '\u0002');
             Assert.NotNull(dual);

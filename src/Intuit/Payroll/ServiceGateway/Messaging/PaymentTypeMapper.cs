@@ -44,16 +44,27 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
             // Since we don't process each payment individually in the vendor request, we want to make sure 
             // we create unique payment ids here for the filing and the payment.  The rest of the paymentTransaction
             // is munged to work on its own, so all that is necessary is to generate a new id for the payment.
+            // The payment is the caller's own: it gets its id back once the request is mapped.
             IEFPPaymentTransaction paymentTransaction = new Api.EFPPaymentTransaction();
             paymentTransaction.Payment = paymentAndFiling.Payment;
+            string transactionId = paymentTransaction.Payment.TransactionId;
             paymentTransaction.Payment.TransactionId = paymentTransaction.Payment.TransactionId + "-pmt";
             paymentTransaction.TransactionHeader = paymentAndFiling.TransactionHeader;
 
-            // Map the IEFPPaymentTransaction to an EFPPayment data type 
-            EFPPayment efpPayment = MapEFPPayment(paymentTransaction);
+            EFPPayment efpPayment;
+            PaymentType paymentType;
+            try
+            {
+                // Map the IEFPPaymentTransaction to an EFPPayment data type 
+                efpPayment = MapEFPPayment(paymentTransaction);
 
-            // map the IefpPaymentTransaction to the payment frontend type
-            PaymentType paymentType = MapPaymentType(paymentTransaction, efpPayment, paymentAndFiling.Filing);
+                // map the IefpPaymentTransaction to the payment frontend type
+                paymentType = MapPaymentType(paymentTransaction, efpPayment, paymentAndFiling.Filing);
+            }
+            finally
+            {
+                paymentAndFiling.Payment.TransactionId = transactionId;
+            }
 
             // Create the XML payload and put it in the Item field.
             paymentType.Item = PayloadBuilder.CreatePaymentAndFilingPayload(efpPayment, paymentAndFiling.Filing);
