@@ -14,23 +14,28 @@ namespace ServiceGateway.Tests
             return responses.Item(0);
         }
 
-        [Fact]
-        public void PaymentSubmitsThroughTheMock()
+        private static IEFPTransactionResponse SubmitOne(IEFPTransactionRequest request, List<string> payloads)
         {
-            IEFPTransactionRequest request = Requests.PaymentRequest("PAY-1");
-            request.PaymentTransaction.TransactionHeader.AgencyCredentials.Name = "Mary Smith-Jones";
-            string payload = null;
-            PaymentPayloadEvent listener = p => payload = p;
+            PaymentPayloadEvent listener = payloads.Add;
             EFPEventMediator.GetInstance().PaymentPayload += listener;
-            IEFPTransactionResponse response;
             try
             {
-                response = SubmitOne(request);
+                return SubmitOne(request);
             }
             finally
             {
                 EFPEventMediator.GetInstance().PaymentPayload -= listener;
             }
+        }
+
+        [Fact]
+        public void PaymentSubmitsThroughTheMock()
+        {
+            IEFPTransactionRequest request = Requests.PaymentRequest("PAY-1");
+            request.PaymentTransaction.TransactionHeader.AgencyCredentials.Name = "Mary Smith-Jones";
+            List<string> payloads = new List<string>();
+            IEFPTransactionResponse response = SubmitOne(request, payloads);
+            string payload = Assert.Single(payloads);
 
             Assert.Equal("PAY-1", response.TransactionId);
             Assert.Equal(TransactionType.Payment, response.TransactionType);
@@ -90,17 +95,7 @@ namespace ServiceGateway.Tests
             request.PaymentAndFilingTransaction.Filing = Requests.Filing("PF-1");
 
             List<string> payloads = new List<string>();
-            PaymentPayloadEvent listener = payloads.Add;
-            EFPEventMediator.GetInstance().PaymentPayload += listener;
-            IEFPTransactionResponse response;
-            try
-            {
-                response = SubmitOne(request);
-            }
-            finally
-            {
-                EFPEventMediator.GetInstance().PaymentPayload -= listener;
-            }
+            IEFPTransactionResponse response = SubmitOne(request, payloads);
 
             Assert.Equal("PF-1", response.TransactionId);
             Assert.Equal(TransactionType.PaymentAndFiling, response.TransactionType);
