@@ -16,11 +16,11 @@ class ServiceExceptionHandler : IErrorHandler
     {
     }
 
-    public void CaptureState(System.Collections.Hashtable A_0, System.Collections.Hashtable A_1)
+    public void CaptureState(System.Collections.Hashtable context, System.Collections.Hashtable results)
     {
     }
 
-    public void RestoreState(System.Collections.Hashtable A_0, System.Collections.Hashtable A_1)
+    public void RestoreState(System.Collections.Hashtable context, System.Collections.Hashtable results)
     {
 
     }

@@ -35,9 +35,9 @@ namespace Intuit.Payroll.ServiceGateway.Adapter
 			return ((TraceExtensionAttribute)attribute).Filename;
 		}
 
-		public override object GetInitializer(Type WebServiceType)
+		public override object GetInitializer(Type serviceType)
 		{
-			return "c:\\" + WebServiceType.FullName + ".log";
+			return "c:\\" + serviceType.FullName + ".log";
 		}
 
 		public override void Initialize(object initializer)

@@ -124,11 +124,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// <summary>
         /// Maps the transaction type
         /// </summary>
-        /// <param name="in">the EFP submission type</param>
+        /// <param name="submissionType">the EFP submission type</param>
         /// <returns>the gateway transaction type</returns>
-        private static TransactionType MapSubmissionType(SubmissionType @in)
+        private static TransactionType MapSubmissionType(SubmissionType submissionType)
         {
-            switch (@in)
+            switch (submissionType)
             {
             case SubmissionType.PAYMENT:
                 return TransactionType.Payment;
@@ -143,11 +143,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// <summary>
         /// Maps the EFP MessageScopeType to a message scope type
         /// </summary>
-        /// <param name="out">the EFP message scope type</param>
+        /// <param name="scope">the EFP message scope type</param>
         /// <returns>the message scope type</returns>
-        private static MessageScope MapMessageScopeType(MessageScopeType @out)
+        private static MessageScope MapMessageScopeType(MessageScopeType scope)
         {
-            switch (@out)
+            switch (scope)
             {
                 case MessageScopeType.SYSTEM: return MessageScope.CLIENT_APP; // SYSTEM mapped to CLIENT_APP
                 case MessageScopeType.TRANSACTION: return MessageScope.ALL; // TRANSACTION mapped to ALL
@@ -159,11 +159,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// <summary>
         /// Maps the EFE filing state type to the filing status
         /// </summary>
-        /// <param name="in">the state</param>
+        /// <param name="filingState">the state</param>
         /// <returns>the status</returns>
-        private static String MapFilingStateType(FilingStateType @in)
+        private static String MapFilingStateType(FilingStateType filingState)
         {
-            switch (@in)
+            switch (filingState)
             {
                 case FilingStateType.EFE_SUBMIT: return EFEStatusCodes.EFE_SUBMIT;
                 case FilingStateType.AGENCY_SUBMIT: return EFEStatusCodes.AGENCY_SUBMIT;
