@@ -14,125 +14,122 @@ class TaxReturnBuilder
 
     public static TaxReturnType ToTaxReturn(IEFPFilingTransaction transaction)
     {
-        TaxReturnType efpTaxReturn = BuildFilingTaxReturn(transaction);
-
-        return efpTaxReturn;
+        return BuildFilingTaxReturn(transaction);
     }
 
 
     public static TaxReturnType ToTaxReturn(IEFPW2WarehousingTransaction transaction)
     {
-        TaxReturnType retTaxReturnType = BuildW2TaxReturn(transaction);
-        return retTaxReturnType;
+        return BuildW2TaxReturn(transaction);
     }
 
     private static TaxReturnType BuildW2TaxReturn(IEFPW2WarehousingTransaction transaction)
     {
-        TaxReturnType evtcls1 = new TaxReturnType();
+        TaxReturnType taxReturn = new TaxReturnType();
 
         ExtendedAttributeType[] extAttr = new ExtendedAttributeType[] { new ExtendedAttributeType() };
         extAttr[0].name = "EFE_USERNAME";
         extAttr[0].value = "EFE_TEST";
 
-        evtcls1.extAttr = extAttr;
+        taxReturn.extAttr = extAttr;
 
-        AgencyType agn = new AgencyType();
-        agn.name = "EFE_TEST";
-        agn.creds = new CredentialsType();
-        agn.creds.credId = transaction.TransactionHeader.AgencyCredentials.UserID;
-        agn.creds.password = transaction.TransactionHeader.AgencyCredentials.Password;
-        agn.creds.pin = transaction.TransactionHeader.AgencyCredentials.PIN;
-        evtcls1.agency = agn;
+        AgencyType agency = new AgencyType();
+        agency.name = "EFE_TEST";
+        agency.creds = new CredentialsType();
+        agency.creds.credId = transaction.TransactionHeader.AgencyCredentials.UserID;
+        agency.creds.password = transaction.TransactionHeader.AgencyCredentials.Password;
+        agency.creds.pin = transaction.TransactionHeader.AgencyCredentials.PIN;
+        taxReturn.agency = agency;
 
-        evtcls1.formType = "EFE_TEST";
+        taxReturn.formType = "EFE_TEST";
 
-        evtcls1.formset = BuildFormset(transaction.Filing);
+        taxReturn.formset = BuildFormset(transaction.Filing);
 
-        evtcls1.requestsEmailNotification = transaction.TransactionHeader.RequestsEmailNotification;
-        evtcls1.clientFilingId = transaction.Filing.TransactionId + "_W2W";
+        taxReturn.requestsEmailNotification = transaction.TransactionHeader.RequestsEmailNotification;
+        taxReturn.clientFilingId = transaction.Filing.TransactionId + "_W2W";
 
         PeriodType period = new PeriodType();
         period.year = transaction.Filing.FilingPeriodEnd.Year;
         period.ItemElementName = ItemChoiceType.month;
         period.Item = 1;
 
-        evtcls1.period = period;
+        taxReturn.period = period;
 
-        evtcls1.Item = transaction.Filing.Form;
+        taxReturn.Item = transaction.Filing.Form;
 
 
-        return evtcls1;
+        return taxReturn;
     }
 
     private static TaxReturnType BuildFilingTaxReturn(IEFPFilingTransaction transaction)
     {
-        TaxReturnType evtcls1 = new TaxReturnType();
+        TaxReturnType taxReturn = new TaxReturnType();
 
-        AgencyType agn = new AgencyType();
-        agn.name = transaction.Filing.AgencyCode;
-        agn.creds = new CredentialsType();
-        agn.creds.credId = transaction.TransactionHeader.AgencyCredentials.UserID;
-        agn.creds.password = transaction.TransactionHeader.AgencyCredentials.Password;
-        agn.creds.pin = transaction.TransactionHeader.AgencyCredentials.PIN;
-        evtcls1.agency = agn;
+        AgencyType agency = new AgencyType();
+        agency.name = transaction.Filing.AgencyCode;
+        agency.creds = new CredentialsType();
+        agency.creds.credId = transaction.TransactionHeader.AgencyCredentials.UserID;
+        agency.creds.password = transaction.TransactionHeader.AgencyCredentials.Password;
+        agency.creds.pin = transaction.TransactionHeader.AgencyCredentials.PIN;
+        taxReturn.agency = agency;
 
-        evtcls1.formType = transaction.Filing.FormTemplateId;
+        taxReturn.formType = transaction.Filing.FormTemplateId;
 
-        evtcls1.formset = BuildFormset(transaction.Filing);
+        taxReturn.formset = BuildFormset(transaction.Filing);
 
-        evtcls1.requestsEmailNotification = transaction.TransactionHeader.RequestsEmailNotification;
-        evtcls1.clientFilingId = transaction.Filing.TransactionId;
+        taxReturn.requestsEmailNotification = transaction.TransactionHeader.RequestsEmailNotification;
+        taxReturn.clientFilingId = transaction.Filing.TransactionId;
 
-        evtcls1.period = BuildPeriod(transaction.Filing);
+        taxReturn.period = BuildPeriod(transaction.Filing);
 
-        evtcls1.Item = transaction.Filing.Form;
+        taxReturn.Item = transaction.Filing.Form;
 
 
-        return evtcls1;
+        return taxReturn;
     }
 
     private static FormsetType BuildFormset(IEFPFiling filing)
     {
-        FormsetType evtcls5 = new FormsetType();
-        evtcls5.engineVersion = filing.EngineVersion;
-        evtcls5.formsetId = filing.FormSetId;
-        evtcls5.version = filing.FormSetVersion;
-        return evtcls5;
+        FormsetType formset = new FormsetType();
+        formset.engineVersion = filing.EngineVersion;
+        formset.formsetId = filing.FormSetId;
+        formset.version = filing.FormSetVersion;
+        return formset;
     }
 
     private static PeriodType BuildPeriod(IEFPFiling filing)
     {
-        PeriodType evtcls5 = new PeriodType();
+        PeriodType period = new PeriodType();
 
-        evtcls5.year = filing.FilingPeriodEnd.Year;
+        period.year = filing.FilingPeriodEnd.Year;
 
-        string fId = filing.FrequencyId;
-        if (fId != null)
+        string frequencyId = filing.FrequencyId;
+        if (frequencyId != null)
         {
-            if (fId == WebApi.FREQID_QTR)
+            if (frequencyId == WebApi.FREQID_QTR)
             {
-                evtcls5.ItemElementName = ItemChoiceType.quarter;
-                evtcls5.Item = GetQuarter(filing.FilingPeriodEnd);
-                return evtcls5;
+                period.ItemElementName = ItemChoiceType.quarter;
+                period.Item = GetQuarter(filing.FilingPeriodEnd);
+                return period;
             }
-            if (fId == WebApi.FREQID_SMA)
+            if (frequencyId == WebApi.FREQID_SMA)
             {
-                evtcls5.ItemElementName = ItemChoiceType.month;
-                evtcls5.Item = 1;
-                return evtcls5;
+                period.ItemElementName = ItemChoiceType.month;
+                period.Item = 1;
+                return period;
             }
-            if (fId == WebApi.FREQID_SEMI_MONTHLY)
+            if (frequencyId == WebApi.FREQID_SEMI_MONTHLY)
             {
-                evtcls5.ItemElementName = ItemChoiceType.month;
-                evtcls5.Item = filing.FilingPeriodEnd.Month;
-                return evtcls5;
+                period.ItemElementName = ItemChoiceType.month;
+                period.Item = filing.FilingPeriodEnd.Month;
+                return period;
             }
 
-            if (fId == WebApi.FREQID_WEEKLY || fId == WebApi.FREQID_ANNUAL)
+            if (frequencyId == WebApi.FREQID_WEEKLY || frequencyId == WebApi.FREQID_ANNUAL)
             {
-                evtcls5.ItemElementName = ItemChoiceType.week;
-                evtcls5.Item = calendar.GetWeekOfYear(filing.FilingPeriodEnd, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
-                return evtcls5;
+                period.ItemElementName = ItemChoiceType.week;
+                period.Item = calendar.GetWeekOfYear(filing.FilingPeriodEnd, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                return period;
             }
 
         }
@@ -142,17 +139,16 @@ class TaxReturnBuilder
 
     private static int GetQuarter(DateTime date)
     {
-        int i = date.Month;
-#pragma warning disable
-        if (3 >= i)
+        int month = date.Month;
+        if (3 >= month)
         {
             return 1;
         }
-        else if (6 >= i)
+        else if (6 >= month)
         {
             return 2;
         }
-        else if (9 >= i)
+        else if (9 >= month)
         {
             return 3;
         }
@@ -160,7 +156,6 @@ class TaxReturnBuilder
         {
             return 4;
         }
-#pragma warning restore
     }
 
 
