@@ -11,19 +11,18 @@ internal class EnrollmentMapper
 {
     public EnrollmentMapper()
     {
-        AVList = CreateResolverList();
+        resolvers = CreateResolverList();
     }
 
     public EnrollmentType MapEnrollment(IEFPEnrollmentTransaction enrollmentTransaction)
     {
-        int num;
         EnrollmentType type = null;
-        for (num = 0; num < AVList.Count; num++)
+        for (int i = 0; i < resolvers.Count; i++)
         {
-            IEnrollmentTypeResolver resolver = AVList[num] as IEnrollmentTypeResolver;
+            IEnrollmentTypeResolver resolver = resolvers[i] as IEnrollmentTypeResolver;
             if ((resolver != null) && resolver.TryGetEnrollmentType(enrollmentTransaction, out type))
             {
-                NotifyEnrollmentPayload((byte[])((BaseFilingType)type).Item);
+                NotifyEnrollmentPayload((byte[])type.Item);
                 break;
             }
         }
@@ -34,13 +33,13 @@ internal class EnrollmentMapper
     {
         UTF8Encoding encoding = new UTF8Encoding();
         string strPayload = encoding.GetString(payload);
-        AEvent.FireEnrollmentPayloadEvent(strPayload);
+        eventMediator.FireEnrollmentPayloadEvent(strPayload);
     }
 
     #region Private Methods and Data Members
 
-    private ArrayList AVList;
-    private static EFPEventMediator AEvent = EFPEventMediator.GetInstance();
+    private ArrayList resolvers;
+    private static EFPEventMediator eventMediator = EFPEventMediator.GetInstance();
 
     private ArrayList CreateResolverList()
     {

@@ -17,7 +17,7 @@ namespace Intuit.Payroll.ServiceGateway.Api
         #region Data members
         private IEFPFiling         m_filing                      = null;
         private IEFPTransactionHeader m_transactionHeader     = null;
-        private WorkflowConfigFlags m_userInteractions            = WorkflowConfigFlags.None;
+        private WorkflowConfigFlags m_configuredWorkflow          = WorkflowConfigFlags.None;
         #endregion
 
         /// <summary>
@@ -69,11 +69,11 @@ namespace Intuit.Payroll.ServiceGateway.Api
 		{
 			get
 			{
-				return m_userInteractions;
+				return m_configuredWorkflow;
 			}
 			set
 			{
-				m_userInteractions = value;
+				m_configuredWorkflow = value;
 			}
 		}
 
