@@ -185,11 +185,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// <returns>payment formset type</returns>
         private static Intuit.Services.EFE.FormsetType GetFormsetType()
         {
-            FormsetType fst = new FormsetType();
-            fst.formsetId = SERVICENAME;
-            fst.version = ResourceHelper.GetString(DEFAULTFORMSETVERSION);
-            fst.engineVersion = DEFAULTENGINEVERSION;
-            return fst;
+            FormsetType formset = new FormsetType();
+            formset.formsetId = SERVICENAME;
+            formset.version = ResourceHelper.GetString(DEFAULTFORMSETVERSION);
+            formset.engineVersion = DEFAULTENGINEVERSION;
+            return formset;
         }
 
         /// <summary>
@@ -199,11 +199,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// <returns>formset type for this filing</returns>
         private static Intuit.Services.EFE.FormsetType GetFormsetType(IEFPFiling filing)
         {
-            Services.EFE.FormsetType fst = new FormsetType();
-            fst.engineVersion = filing.EngineVersion;
-            fst.formsetId = filing.FormSetId;
-            fst.version = filing.FormSetVersion;
-            return fst;
+            Services.EFE.FormsetType formset = new FormsetType();
+            formset.engineVersion = filing.EngineVersion;
+            formset.formsetId = filing.FormSetId;
+            formset.version = filing.FormSetVersion;
+            return formset;
         }
 
         /// <summary>
@@ -294,11 +294,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
             PaymentInstrumentType paymentInstrument = new PaymentInstrumentType();
 
             // Set the enrollment information.
-            EnrollmentIdentifierType efile = new EnrollmentIdentifierType();
-            efile.Password = payment.TransactionHeader.AgencyCredentials.Password;
-            efile.PersonalIdentificationNumber = payment.TransactionHeader.AgencyCredentials.PIN;
-            efile.TaxpayerIdentifier = payment.TransactionHeader.AgencyCredentials.UserID;
-            paymentInstrument.EnrollmentIdentifier = efile;
+            EnrollmentIdentifierType enrollmentIdentifier = new EnrollmentIdentifierType();
+            enrollmentIdentifier.Password = payment.TransactionHeader.AgencyCredentials.Password;
+            enrollmentIdentifier.PersonalIdentificationNumber = payment.TransactionHeader.AgencyCredentials.PIN;
+            enrollmentIdentifier.TaxpayerIdentifier = payment.TransactionHeader.AgencyCredentials.UserID;
+            paymentInstrument.EnrollmentIdentifier = enrollmentIdentifier;
 
             // Set the debit instrument information.
             DebitAccountType debitAccount = new DebitAccountType();
@@ -364,14 +364,14 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
 
             // Map the info between the types.
             StateEINType stateEin = new StateEINType();
-            stateEin.TypeStateEIN = ParseNull(payment.Payment.StateAccountType);
+            stateEin.TypeStateEIN = MapStateAccountType(payment.Payment.StateAccountType);
             stateEin.StateEINValue = ParseNull(payment.Payment.StateEIN);
             taxPayer.StateEIN = stateEin;
 
             // Set the taxpayer identification number.
-            TINType taxpayer = new TINType();
-            taxpayer.TINTypeValue = payment.Payment.TIN;  // SSN or EIN
-            taxPayer.TIN = taxpayer;
+            TINType tin = new TINType();
+            tin.TINTypeValue = payment.Payment.TIN;  // SSN or EIN
+            taxPayer.TIN = tin;
 
             // Set the taxpayer name.
             taxPayer.TaxPayerName = ParseNull(payment.Payment.TaxpayerName);
@@ -442,11 +442,11 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// <summary>
         /// Converts from Payroll Gateway state account numbers to a TypeStateEIN
         /// </summary>
-        /// <param name="stateAccountTypes"></param>
+        /// <param name="stateAccountType"></param>
         /// <returns></returns>
-        private static StateEINTypeTypeStateEIN ParseNull(Api.StateAccountTypes stateAccountTypes)
+        private static StateEINTypeTypeStateEIN MapStateAccountType(Api.StateAccountTypes stateAccountType)
         {
-            switch (stateAccountTypes)
+            switch (stateAccountType)
             {
                 case Api.StateAccountTypes.WithholdingAccountNo:
                     return StateEINTypeTypeStateEIN.WithholdingAccountNo;
