@@ -22,43 +22,43 @@ internal class RequestProcessor : IErrorHandler
     {
         IEFPTransactionRequest request = (IEFPTransactionRequest)requestInfo[WorkflowStage.Second];
         ArrayList requestArguments = new ArrayList();
-        IEFPPaymentTransaction PaymentTransactionRequest = request.PaymentTransaction;
-        if (PaymentTransactionRequest != null)
+        IEFPPaymentTransaction paymentTransaction = request.PaymentTransaction;
+        if (paymentTransaction != null)
         {
-            PaymentType efeRequest = PaymentTypeMapper.MapPaymentTransaction(PaymentTransactionRequest);
+            PaymentType efeRequest = PaymentTypeMapper.MapPaymentTransaction(paymentTransaction);
             requestArguments.Add(efeRequest);
         }
-        //iif the serviceRequest is enrollment, paymentAndFiling, Filing or W2Warehousing
+        //if the serviceRequest is enrollment, paymentAndFiling, Filing or W2Warehousing
         // call the corresponding method and add it to the array
-        IEFPFilingTransaction FilingTransactionRequest = request.FilingTransaction;
-        if (FilingTransactionRequest != null)
+        IEFPFilingTransaction filingTransaction = request.FilingTransaction;
+        if (filingTransaction != null)
         {
-            TaxReturnType efeRequest = TaxReturnBuilder.ToTaxReturn(FilingTransactionRequest);
+            TaxReturnType efeRequest = TaxReturnBuilder.ToTaxReturn(filingTransaction);
             requestArguments.Add(efeRequest);
         }
-        IEFPEnrollmentTransaction EnrollmentTransactionRequest = request.EnrollmentTransaction;
-        if (EnrollmentTransactionRequest != null)
+        IEFPEnrollmentTransaction enrollmentTransaction = request.EnrollmentTransaction;
+        if (enrollmentTransaction != null)
         {
             EnrollmentMapper enrollmentMapper = new EnrollmentMapper();
-            EnrollmentType efeRequest = enrollmentMapper.MapEnrollment(EnrollmentTransactionRequest);
+            EnrollmentType efeRequest = enrollmentMapper.MapEnrollment(enrollmentTransaction);
             requestArguments.Add(efeRequest);
         }
-        IEFPPaymentAndFilingTransaction PaymentAndFilingTransactionRequest = request.PaymentAndFilingTransaction;
-        if (PaymentAndFilingTransactionRequest != null)
+        IEFPPaymentAndFilingTransaction paymentAndFilingTransaction = request.PaymentAndFilingTransaction;
+        if (paymentAndFilingTransaction != null)
         {
-            PaymentType efeRequest = PaymentTypeMapper.MapPaymentAndFilingTransaction(PaymentAndFilingTransactionRequest);
+            PaymentType efeRequest = PaymentTypeMapper.MapPaymentAndFilingTransaction(paymentAndFilingTransaction);
             requestArguments.Add(efeRequest);
         }
-        IEFPW2WarehousingTransaction W2WarehousingTransactionRequest = request.W2WarehousingTransaction;
-        if (W2WarehousingTransactionRequest != null)
+        IEFPW2WarehousingTransaction w2WarehousingTransaction = request.W2WarehousingTransaction;
+        if (w2WarehousingTransaction != null)
         {
-            TaxReturnType efeRequest = TaxReturnBuilder.ToTaxReturn(W2WarehousingTransactionRequest);
+            TaxReturnType efeRequest = TaxReturnBuilder.ToTaxReturn(w2WarehousingTransaction);
             requestArguments.Add(efeRequest);
         }
 
         //convert the arraylist to an array
-        BaseFilingType[] EFERequest = (BaseFilingType[])requestArguments.ToArray(typeof(Intuit.Services.EFE.BaseFilingType));
-        requestInfo.Add(WorkflowStage.Fourth, EFERequest);
+        BaseFilingType[] filings = (BaseFilingType[])requestArguments.ToArray(typeof(Intuit.Services.EFE.BaseFilingType));
+        requestInfo.Add(WorkflowStage.Fourth, filings);
     }
 
     private void AddSenderInfo(Hashtable requestInfo, Hashtable responseInfo)
@@ -70,19 +70,18 @@ internal class RequestProcessor : IErrorHandler
 
     public void MapStatusMessages(Hashtable requestInfo,Hashtable responseInfo)
     {
-        object statusMessages = responseInfo[WorkflowStage.Sixth];
-        StatusMessageType[] results = (StatusMessageType[])statusMessages;
+        StatusMessageType[] results = (StatusMessageType[])responseInfo[WorkflowStage.Sixth];
 
         // convert the array to an array list
-        ArrayList results_ArrayList = System.Collections.ArrayList.Adapter(results);
+        ArrayList resultList = System.Collections.ArrayList.Adapter(results);
 
         //create a result list object
         IEFPTransactionResponseList responseList = new EFPTransactionResponseList();
 
-        foreach (StatusMessageType statusMessageType in results_ArrayList)
+        foreach (StatusMessageType statusMessageType in resultList)
         {
-            IEFPTransactionResponse EFEServiceResultObject = ResponseTypeMapper.MapStatusMessageType(statusMessageType);
-                responseList.Add(EFEServiceResultObject);
+            IEFPTransactionResponse response = ResponseTypeMapper.MapStatusMessageType(statusMessageType);
+                responseList.Add(response);
         }
 
         responseInfo.Add(WorkflowStage.Third, responseList);

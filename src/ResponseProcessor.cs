@@ -47,23 +47,13 @@ internal class ResponseProcessor :
          
             // Map services bound responses to our standard
             //   response and then add them to the response list
-            IEnumerator responseEnumerator = sortedMessages.GetEnumerator();
-            try
+            foreach (EfeMessageType currentEfeMessage in sortedMessages)
             {
-                while (responseEnumerator.MoveNext())
+                if (currentEfeMessage != null)
                 {
-                    EfeMessageType currentEfeMessage = (EfeMessageType)responseEnumerator.Current;
-                    if (currentEfeMessage != null)
-                    {
-                        IEFPTransactionResponse results2 = ResponseTypeMapper.MapEfeMessageType(currentEfeMessage);
-                        results.Add(results2);
-                    }
+                    IEFPTransactionResponse response = ResponseTypeMapper.MapEfeMessageType(currentEfeMessage);
+                    results.Add(response);
                 }
-            }
-            finally
-            {
-                System.IDisposable disposable = responseEnumerator as System.IDisposable;
-                if (disposable != null) disposable.Dispose();
             }
          }
          
