@@ -41,11 +41,9 @@ internal class EfeFilerServiceProvider
 	private void LoadAdapterMode()
 	{
 		string mockSetting = ConfigurationManager.AppSettings["EfpFilerMockUsed"];
-		bool result;
 		try
 		{
-			result = bool.Parse(mockSetting);
-			SetAdapterMode(!result);
+			SetAdapterMode(!bool.Parse(mockSetting));
 		}
 		catch
 		{
@@ -76,10 +74,8 @@ internal class EfeFilerServiceProvider
 			{
 				int timeout = int.Parse(timeoutSetting);
 				Instrumentation.WriteLine("EfpTimeout set to " + timeout + " milliseconds");
-				{
-					soapHttpClientProtocol.Timeout = timeout;
-					return;
-				}
+				soapHttpClientProtocol.Timeout = timeout;
+				return;
 			}
 			catch
 			{

@@ -10,26 +10,23 @@ internal class SyncHandler : IErrorHandler
 {
     public void CaptureState(System.Collections.Hashtable context, System.Collections.Hashtable results)
     {
-        Intuit.Services.EFE.SenderInfoType senderInfo;
-        long tokenId;
-        Intuit.Services.EFE.EfeMessageType[] messages;
-        senderInfo = (Intuit.Services.EFE.SenderInfoType)(context[WorkflowStage.Fifth]);
+        SenderInfoType senderInfo = (SenderInfoType)context[WorkflowStage.Fifth];
         if (senderInfo == null)
         {
             throw new ValidationException(Resources.SenderInfoNull);
         }
 
-        tokenId = (long)context[WorkflowStage.Fourth];
+        long tokenId = (long)context[WorkflowStage.Fourth];
         IEfeFilerService filerService = EfeFilerServiceProvider.GetInstance().GetFilerService();
 
         Instrumentation.WriteLine(Resources.SubmitManageComponentLog, Resources.SubmitManageComponentLogEntry);
-        Timer submitTimer = new Timer();
-        submitTimer.Start();
-        messages = filerService.sync(senderInfo, tokenId);
-        submitTimer.Stop();
+        Timer syncTimer = new Timer();
+        syncTimer.Start();
+        EfeMessageType[] messages = filerService.sync(senderInfo, tokenId);
+        syncTimer.Stop();
         Instrumentation.WriteLine(Resources.SubmitManageComponentLog,
                                   Resources.SubmitManageComponentLogExit,
-                                  submitTimer.TotalMilliseconds);
+                                  syncTimer.TotalMilliseconds);
         results.Add(WorkflowStage.Sixth, messages);
     }
 
