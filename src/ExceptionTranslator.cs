@@ -54,11 +54,11 @@ internal partial class ExceptionTranslator
     }
 
     // get the Error Message Details from the SOAP Fault sent by the PaaS Service
-    private static string GetErrorSolutionMessageFromSoapException(SoapException itsSoapException)
+    private static string GetErrorSolutionMessageFromSoapException(SoapException soapException)
     {
         try
         {
-            return itsSoapException.Detail.FirstChild.FirstChild.InnerText;
+            return soapException.Detail.FirstChild.FirstChild.InnerText;
         }
         catch
         {
@@ -67,12 +67,12 @@ internal partial class ExceptionTranslator
     }
 
     // get the Error Message Text from the SOAP Fault sent by the PaaS Service
-    private static string GetErrorProblemMessageFromSoapException(SoapException itsSoapException)
+    private static string GetErrorProblemMessageFromSoapException(SoapException soapException)
     {
         string errorMessage;
         try
         {
-            errorMessage = itsSoapException.Message;
+            errorMessage = soapException.Message;
         }
         catch
         {
@@ -85,12 +85,12 @@ internal partial class ExceptionTranslator
 
 
     // get the Error Details from the SOAP Fault sent by the PaaS Service
-    private static string GetErrorDetailsFromSoapException(SoapException itsSoapException)
+    private static string GetErrorDetailsFromSoapException(SoapException soapException)
     {
         string errorCode;
         try
         {
-            errorCode = itsSoapException.Detail.FirstChild.LastChild.InnerText;
+            errorCode = soapException.Detail.FirstChild.LastChild.InnerText;
         }
         catch
         {

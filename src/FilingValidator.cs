@@ -12,56 +12,56 @@ class FilingValidator : ValidationBase
     public static void ValidateFiling(IEFPFiling filing)
     {
 
-        string str = WebApi.INVALID_ENTITY + WebApi.EFP_FILING;
+        string message = WebApi.INVALID_ENTITY + WebApi.EFP_FILING;
 
         if (filing != null)
         {
             if (filing.Form == null)
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
-            ValidationBase.RequireDate(filing.FilingPeriodStart, str);
-            ValidationBase.RequireDate(filing.FilingPeriodEnd, str);
+            ValidationBase.RequireDate(filing.FilingPeriodStart, message);
+            ValidationBase.RequireDate(filing.FilingPeriodEnd, message);
 
             if (ValidationBase.IsBlank(filing.AgencyCode))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             if (ValidationBase.IsBlank(filing.EngineVersion))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             if (ValidationBase.IsBlank(filing.FormSetId))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             if (ValidationBase.IsBlank(filing.FormSetVersion))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             if (ValidationBase.IsBlank(filing.FormTemplateId))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             if (ValidationBase.IsBlank(filing.FrequencyId))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             if (ValidationBase.IsBlank(filing.TransactionId))
             {
-                throw new ValidationException(str);
+                throw new ValidationException(message);
             }
 
             return;
         }
 
-        throw new ValidationException(str);
+        throw new ValidationException(message);
     }
 }

@@ -113,17 +113,17 @@ internal abstract class HandlerCollectionBase : GatewayComponent
 	/// <summary>
 	/// Offers the exception to every handler and rethrows it when none of them accepts it.
 	/// </summary>
-	/// <param name="excep">The exception.</param>
-	protected void HandleError(Exception excep)
+	/// <param name="exception">The exception.</param>
+	protected void HandleError(Exception exception)
 	{
 		for( int i = 0; i < handlers.Count; i++ )
 		{
 			IErrorHandler handler = (IErrorHandler)handlers[i];
-			if ( handler.ShouldRetry(excep) )
+			if ( handler.ShouldRetry(exception) )
 			{
 				return;
 			}
 		}
-		throw excep;
+		throw exception;
 	}
 }
