@@ -41,8 +41,7 @@ namespace Intuit.Payroll.ServiceGateway.Util
         /// <returns>The string with the given key.</returns>
         public static string GetString(string key) 
 		{
-			string s = rm.GetString(key);
-			return s;
+			return rm.GetString(key);
 		}
 
         /// <summary>
@@ -52,21 +51,17 @@ namespace Intuit.Payroll.ServiceGateway.Util
         /// <returns>The help item for the key.</returns>
         public static HelpItem GetHelpItem(string key)
         {
-            #region Optimizations
-
             HelpItems items = GetHelpItems();
-            HelpItem[] hIs = items.HelpItem;
-            int upper = hIs.GetLength(0);
+            HelpItem[] helpItems = items.HelpItem;
+            int upper = helpItems.GetLength(0);
             for (int i = 0; i < upper; ++i)
             {
-                if (hIs[i].fieldid.ToString().Equals(key))
+                if (helpItems[i].fieldid.Equals(key))
                 {
-                    return hIs[i];
+                    return helpItems[i];
                 }
             }
             return null;
-
-            #endregion
         }
 
         /// <summary>
@@ -75,8 +70,6 @@ namespace Intuit.Payroll.ServiceGateway.Util
         /// <returns>All HelpItems.</returns>
         public static HelpItems GetHelpItems()
         {
-            #region Optimizations
-
             if (m_helpData == null)
             {
                 if (helpDataStream == null)
@@ -99,8 +92,6 @@ namespace Intuit.Payroll.ServiceGateway.Util
             }
 
             return m_helpData;
-
-            #endregion
         }
 
         /// <summary>
