@@ -383,7 +383,7 @@ internal class EfeFilerService : IEfeFilerService
                 ad.rawAck = ae.GetBytes(s);
 
                 statusMessage.details[0].Item = ad;
-                statusMessage.filingState = GetEfiling(filingIds[i]);
+                statusMessage.filingState = GetFilingState(filingIds[i]);
                 statusMessage.message = "envsttd19";
             }
 
@@ -396,7 +396,7 @@ internal class EfeFilerService : IEfeFilerService
                 errorDetail.problemMsg = "envsttd17" + errorDetail.errorCode;
                 errorDetail.solutionMsg = "envsttd18";
 
-                statusMessage.filingState = GetEfiling(filingIds[i]);
+                statusMessage.filingState = GetFilingState(filingIds[i]);
                 statusMessage.details[0].Item = errorDetail;
                 statusMessage.message = "envsttd17" + errorDetail.errorCode;
             }
@@ -419,40 +419,40 @@ internal class EfeFilerService : IEfeFilerService
     private EfeMessageType Create2008Schedule2FilingMessages1(SenderInfoType senderInfo, long beginToken)
     {
         char[] splitCriteria = { ',' };
-        string[] splidLegalName = senderInfo.legalName.Split(splitCriteria);
+        string[] splitLegalName = senderInfo.legalName.Split(splitCriteria);
 
         EfeMessageType efeMessageType = new EfeMessageType();
         StatusMessageType status = new StatusMessageType();
-        status.clientFilingId = splidLegalName[0];
+        status.clientFilingId = splitLegalName[0];
         status.details = new MsgDetailsType[3];
         status.submissionType = SubmissionType.PAYMENT;
         status.submissionTypeSpecified = true;
 
-        ErrorDetailsType errorDetails12 = new ErrorDetailsType();
-        errorDetails12.errorCode = "L008";
-        errorDetails12.problemMsg = "envsttd44";
-        errorDetails12.solutionMsg = "envsttd45";
+        ErrorDetailsType errorDetails1 = new ErrorDetailsType();
+        errorDetails1.errorCode = "L008";
+        errorDetails1.problemMsg = "envsttd44";
+        errorDetails1.solutionMsg = "envsttd45";
         MsgDetailsType details1 = new MsgDetailsType();
         status.details[0] = details1;
-        status.details[0].Item = errorDetails12;
+        status.details[0].Item = errorDetails1;
 
-        ErrorDetailsType errorDetails21 = new ErrorDetailsType();
-        errorDetails21.errorCode = "L015";
-        errorDetails21.problemMsg = "envsttd46";
-        errorDetails21.solutionMsg = "envsttd47";
+        ErrorDetailsType errorDetails2 = new ErrorDetailsType();
+        errorDetails2.errorCode = "L015";
+        errorDetails2.problemMsg = "envsttd46";
+        errorDetails2.solutionMsg = "envsttd47";
         MsgDetailsType details2 = new MsgDetailsType();
         status.details[1] = details2;
-        status.details[1].Item = errorDetails21;
+        status.details[1].Item = errorDetails2;
 
-        ErrorDetailsType errorDetails31 = new ErrorDetailsType();
-        errorDetails31.errorCode = "R600";
-        errorDetails31.problemMsg = "envsttd48";
-        errorDetails31.solutionMsg = "envsttd49";
+        ErrorDetailsType errorDetails3 = new ErrorDetailsType();
+        errorDetails3.errorCode = "R600";
+        errorDetails3.problemMsg = "envsttd48";
+        errorDetails3.solutionMsg = "envsttd49";
         MsgDetailsType details3 = new MsgDetailsType();
         status.details[2] = details3;
-        status.details[2].Item = errorDetails31;
+        status.details[2].Item = errorDetails3;
 
-        status.filingState = GetEfiling("D068");
+        status.filingState = GetFilingState("D068");
         status.message = "envsttd50";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
@@ -467,40 +467,40 @@ internal class EfeFilerService : IEfeFilerService
     private EfeMessageType Create2008Schedule2FilingMessages3(SenderInfoType senderInfo, long beginToken)
     {
         char[] splitCriteria = { ',' };
-        string[] splidLegalName = senderInfo.legalName.Split(splitCriteria);
+        string[] splitLegalName = senderInfo.legalName.Split(splitCriteria);
 
         EfeMessageType efeMessageType = new EfeMessageType();
         StatusMessageType status = new StatusMessageType();
-        status.clientFilingId = splidLegalName[0];
+        status.clientFilingId = splitLegalName[0];
         status.details = new MsgDetailsType[3];
         status.submissionType = SubmissionType.FILING;
         status.submissionTypeSpecified = true;
 
-        ErrorDetailsType errorDetails12 = new ErrorDetailsType();
-        errorDetails12.errorCode = "R602";
-        errorDetails12.problemMsg = "envsttd51";
-        errorDetails12.solutionMsg = "envsttd52";
+        ErrorDetailsType errorDetails1 = new ErrorDetailsType();
+        errorDetails1.errorCode = "R602";
+        errorDetails1.problemMsg = "envsttd51";
+        errorDetails1.solutionMsg = "envsttd52";
         MsgDetailsType details1 = new MsgDetailsType();
         status.details[0] = details1;
-        status.details[0].Item = errorDetails12;
+        status.details[0].Item = errorDetails1;
 
-        ErrorDetailsType errorDetails21 = new ErrorDetailsType();
-        errorDetails21.errorCode = "R603";
-        errorDetails21.problemMsg = "envsttd53";
-        errorDetails21.solutionMsg = "envsttd54";
+        ErrorDetailsType errorDetails2 = new ErrorDetailsType();
+        errorDetails2.errorCode = "R603";
+        errorDetails2.problemMsg = "envsttd53";
+        errorDetails2.solutionMsg = "envsttd54";
         MsgDetailsType details2 = new MsgDetailsType();
         status.details[1] = details2;
-        status.details[1].Item = errorDetails21;
+        status.details[1].Item = errorDetails2;
 
-        ErrorDetailsType errorDetails31 = new ErrorDetailsType();
-        errorDetails31.errorCode = "R604";
-        errorDetails31.problemMsg = "envsttd55";
-        errorDetails31.solutionMsg = "envsttd56";
+        ErrorDetailsType errorDetails3 = new ErrorDetailsType();
+        errorDetails3.errorCode = "R604";
+        errorDetails3.problemMsg = "envsttd55";
+        errorDetails3.solutionMsg = "envsttd56";
         MsgDetailsType details3 = new MsgDetailsType();
         status.details[2] = details3;
-        status.details[2].Item = errorDetails31;
+        status.details[2].Item = errorDetails3;
 
-        status.filingState = GetEfiling("D070");
+        status.filingState = GetFilingState("D070");
         status.message = "envsttd57";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
@@ -515,7 +515,7 @@ internal class EfeFilerService : IEfeFilerService
     private EfeMessageType Create2008Schedule2FilingMessages(SenderInfoType senderInfo, long beginToken, string errorCode)
     {
         char[] splitCriteria = { ',' };
-        string[] splidLegalName = senderInfo.legalName.Split(splitCriteria);
+        string[] splitLegalName = senderInfo.legalName.Split(splitCriteria);
         StatusMessageType status;
 
         int code = ConvertToInt(errorCode);
@@ -523,7 +523,7 @@ internal class EfeFilerService : IEfeFilerService
         EfeMessageType efeMessageType = new EfeMessageType();
 
         status = new StatusMessageType();
-        status.clientFilingId = splidLegalName[0];
+        status.clientFilingId = splitLegalName[0];
         status.details = new MsgDetailsType[1];
         status.submissionType = SubmissionType.PAYMENT;
         status.submissionTypeSpecified = true;
@@ -583,7 +583,7 @@ internal class EfeFilerService : IEfeFilerService
         status.details[0] = details;
         status.details[0].Item = errorDetails;
 
-        status.filingState = GetEfiling("D069");
+        status.filingState = GetFilingState("D069");
         status.message = "envsttd50";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
@@ -599,7 +599,7 @@ internal class EfeFilerService : IEfeFilerService
     private EfeMessageType Create2008FilingMessages(SenderInfoType senderInfo, long beginToken, string errorCode)
     {
         char[] splitCriteria = { ',' };
-        string[] splidLegalName = senderInfo.legalName.Split(splitCriteria);
+        string[] splitLegalName = senderInfo.legalName.Split(splitCriteria);
         StatusMessageType status;
 
         int code = ConvertToInt(errorCode);
@@ -607,7 +607,7 @@ internal class EfeFilerService : IEfeFilerService
         EfeMessageType efeMessageType = new EfeMessageType();
 
         status = new StatusMessageType();
-        status.clientFilingId = splidLegalName[0];
+        status.clientFilingId = splitLegalName[0];
         status.details = new MsgDetailsType[1];
         status.submissionType = SubmissionType.FILING;
         status.submissionTypeSpecified = true;
@@ -667,7 +667,7 @@ internal class EfeFilerService : IEfeFilerService
         status.details[0] = details;
         status.details[0].Item = errorDetails;
 
-        status.filingState = GetEfiling("D069");
+        status.filingState = GetFilingState("D069");
         status.message = "envsttd50";
         status.filingId = 12341234;
         status.rxTimestamp = DateTime.Now;
@@ -748,7 +748,7 @@ internal class EfeFilerService : IEfeFilerService
     }
 
     private Dictionary<string, FilingStateType> EfilingState;
-    private FilingStateType GetEfiling(string exceptionId)
+    private FilingStateType GetFilingState(string exceptionId)
     {
 
         if (EfilingState == null)
