@@ -108,20 +108,20 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
             // Encode the int to bytes for the header.
             byte[] lengthInBytes = System.Text.Encoding.ASCII.GetBytes(
                                     lengthOfFilingPortionOfPayload.ToString());
-            int i2 = lengthInBytes.Length - 1;
+            int lengthIndex = lengthInBytes.Length - 1;
 
             int i = HeaderSize-1;
             do
             {
                 // Fill remaining space with zero.
-                if (i2 < 0)
+                if (lengthIndex < 0)
                 {
                     header[i] = AsciiZeroCharEncoding;
                 }
                 else {
                     // Fill in the ascii value of length from last char to first.
-                    header[i] = lengthInBytes[i2];
-                    i2--;
+                    header[i] = lengthInBytes[lengthIndex];
+                    lengthIndex--;
                 }
                 i--;
             }
