@@ -384,16 +384,6 @@ namespace Intuit.Payroll.ServiceGateway.Messaging
         /// </summary>
         private static string ParseNull(string val)
         {
-            if (val == string.Empty)
-            {
-                return string.Empty;
-            }
-
-            if (val == null)
-            {
-                return null;
-            }
-
             return val;
         }
 
